@@ -24,26 +24,33 @@ namespace MyFirstLibrary.Tests {
     /// </summary>
     static class Gpu {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
-        public static GraphicsDevice device;
-
         static readonly Lazy<Thread> thread = new Lazy<Thread>(() => {
-            Thread t = new Thread(() => {
-                TestGame game = new TestGame(); game.RunOneFrame(); device = game.GraphicsDevice;
+            Thread t = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            t.Start();
+            return t;
+        });
+        static readonly Lazy<GraphicsDevice> graphics = new Lazy<GraphicsDevice>(() => {
+            GraphicsDevice made = null;
+            run(() => { TestGame game = new TestGame(); game.RunOneFrame(); made = game.GraphicsDevice; });
+            return made;
+        });
+        static readonly Lazy<SpriteFont> testFont = new Lazy<SpriteFont>(() => {
+            SpriteFont made = null;
+            run(() => {
                 Texture2D glyphs = texture(16, 20, Color.White);
                 glyphs.SetData(0, new Rectangle(8, 0, 8, 20), new Color[160], 0, 160);
                 List<char> chars = Enumerable.Range(' ', 95).Select(c => (char)c).ToList();
                 List<Rectangle> bounds = chars.Select(c => new Rectangle(c == ' ' ? 8 : 0, 0, 8, 20)).ToList();
-                testFont = new SpriteFont(glyphs, bounds, chars.Select(c => new Rectangle(0, 0, 8, 20)).ToList(), chars, 20, 0,
+                made = new SpriteFont(glyphs, bounds, chars.Select(c => new Rectangle(0, 0, 8, 20)).ToList(), chars, 20, 0,
                         chars.Select(c => new Vector3(0, 8, 0)).ToList(), '?');
-                foreach (Action action in work.GetConsumingEnumerable()) action();
-            }) { IsBackground = true };
-            t.Start();
-            return t;
+            });
+            return made;
         });
-        static SpriteFont testFont;
+
+        public static GraphicsDevice device { get { return graphics.Value; } }
 
         //fixed width: each glyph 8 wide and 20 high, a solid block but the space
-        public static SpriteFont font { get { run(() => { }); return testFont; } }
+        public static SpriteFont font { get { return testFont.Value; } }
 
         public static void run(Action action) {
             if (Thread.CurrentThread == thread.Value) { action(); return; }

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Microsoft.Xna.Framework;
 
 namespace Microsoft.Xna.Framework.GamerServices {
     public enum GamerPrivilegeSetting { Blocked, FriendsOnly, Everyone }
