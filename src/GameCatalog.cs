@@ -14,23 +14,28 @@ namespace MyFirstLibrary {
     public class GameCatalog {//handles the catalog of other games
         #region Private Fields
         SpriteFont font;//font
-        Rectangle screenBounds;//screen size
         SoundEffectInstance navigation;//navigation sounds
         Texture2D[] boxArt;//one per game
-        string[,] quotes;//[game, 0] is the quote, [game, 1] who said it
+        string[] quotes;//each game's quote, wrapped under who said it
+        Rectangle upper;//where the box art goes
+        Rectangle lower;//where the quote goes
         int selection = 0;//which game is shown
         int inset = 20;//space between the quote and the sides of the screen
         #endregion
 
         #region Constructors
         public GameCatalog(SpriteFont Font, Rectangle ScreenBounds, SoundEffect Navigation, Texture2D[] BoxArt) {
-            font = Font; screenBounds = ScreenBounds; navigation = Navigation.CreateInstance(); boxArt = BoxArt;
+            font = Font; navigation = Navigation.CreateInstance(); boxArt = BoxArt;
+            upper = new Rectangle(ScreenBounds.X, ScreenBounds.Y, ScreenBounds.Width, ScreenBounds.Height / 2);
+            lower = new Rectangle(ScreenBounds.X, upper.Bottom, ScreenBounds.Width, ScreenBounds.Height - upper.Height);
         }
 
-        //catalog with quotes
+        //catalog with quotes: Quotes[game, 0] is the quote, Quotes[game, 1] who said it
         public GameCatalog(SpriteFont Font, Rectangle ScreenBounds, SoundEffect Navigation, Texture2D[] BoxArt, string[,] Quotes)
                 : this(Font, ScreenBounds, Navigation, BoxArt) {
-            quotes = Quotes;
+            quotes = new string[Quotes.GetLength(0)];
+            for (int i = 0; i < quotes.Length; i++) {
+                quotes[i] = WrapText.wrapText(font, Quotes[i, 0], Quotes[i, 1], lower, inset); }
         }
         #endregion
 
@@ -54,17 +59,12 @@ namespace MyFirstLibrary {
         public void draw(SpriteBatch spriteBatch) {
             Texture2D art = boxArt[selection];
             //the box art fills as much of the upper half as it can, centred there
-            Rectangle upper = new Rectangle(screenBounds.X, screenBounds.Y, screenBounds.Width, screenBounds.Height / 2);
             float scale = Math.Min(upper.Width / (float)art.Width, upper.Height / (float)art.Height);
             Vector2 size = new Vector2(art.Width, art.Height) * scale;
 
             spriteBatch.Begin();
             spriteBatch.Draw(art, upper.Center.ToVector2() - size / 2f, null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
-            if (quotes != null) {
-                Rectangle lower = new Rectangle(screenBounds.X, upper.Bottom, screenBounds.Width, screenBounds.Height - upper.Height);
-                spriteBatch.DrawString(font, WrapText.wrapText(font, quotes[selection, 0], quotes[selection, 1], lower, inset),
-                        new Vector2(lower.X + inset, lower.Y), Color.White);
-            }
+            if (quotes != null) spriteBatch.DrawString(font, quotes[selection], new Vector2(lower.X + inset, lower.Y), Color.White);
             spriteBatch.End();
         }
         #endregion
