@@ -278,7 +278,7 @@ namespace MyFirstLibrary {
                                 FriendCollection friends = signedInGamer.GetFriends();
                                 Guide.ShowComposeMessage(controllingPlayers.returnControllingPlayer[0], tellFriendsMessage, friends);
                             }
-                            catch (Exception e) {
+                            catch (Exception) {
                                 Guide.BeginShowMessageBox("Error", "Unable to send message.", new string[] { "OK" }, 0, MessageBoxIcon.Error, null, null);
                             }
                         }
@@ -292,7 +292,7 @@ namespace MyFirstLibrary {
                                 MessageBoxIcon.Error, null, null);
                     }
                 }
-                catch (Exception e) {
+                catch (Exception) {
                     // Any failure in the lookup or message boxes is dropped and the menu carries
                     // on.
                     ;
